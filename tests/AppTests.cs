@@ -32,5 +32,36 @@ namespace Roman_Numerals.Tests
         {
             Assert.Equal(MainScreen("", ""), LastScreen(""));
         }
+
+        [Theory]
+        [InlineData("txtRoman IIII\ntxtRoman MCMXCIV", "MCMXCIV", "1994", "")]
+        [InlineData("txtArabic 2026", "MMXXVI", "2026", "")]
+        [InlineData("txtRoman IIII", "IIII", "", "More than 3 iterations of I are not allowed\n")]
+        [InlineData("txtRoman VV", "VV", "", "Iterations of V are not allowed\n")]
+        [InlineData("txtRoman IC", "IC", "", "C cannot follow I\n")]
+        [InlineData("txtRoman VX", "VX", "", "X cannot follow V\n")]
+        [InlineData("txtRoman IIX", "IIX", "", "X cannot follow iterations of I\n")]
+        [InlineData("txtRoman XCX", "XCX", "", "X cannot follow XC\n")]
+        [InlineData("txtRoman XA", "XA", "", "Inavlid Character A\n")]
+        [InlineData("txtArabic 4000", "", "4000", "Enter a value less than 4000\n")]
+        [InlineData("txtArabic 0", "", "0", "Enter a valid value in range 1-3999\n")]
+        [InlineData("txtArabic abc", "", "abc", "Enter a valid value in range 1-3999\n")]
+        [InlineData("txtArabic 5\ntxtArabic 4000\ntxtArabic", "", "", "")]
+        public void ConvertsBetweenTheBoxes(string lines, string roman, string arabic, string error)
+        {
+            Assert.Equal(MainScreen(roman, arabic, error), LastScreen(lines));
+        }
+
+        [Fact]
+        public void TimeShowsTimeAndDateInRomanNumerals()
+        {
+            Assert.Matches(@"\[Roman Numerals\] Time: \D+\nDate: \D+\n", Run("time"));
+        }
+
+        [Fact]
+        public void AboutShowsTheAboutPage()
+        {
+            Assert.Equal("about\n<more apps>\n<website>\n<support>\n(rate)", LastScreen("about"));
+        }
     }
 }
