@@ -63,5 +63,23 @@ namespace Roman_Numerals.Tests
         {
             Assert.Equal("about\n<more apps>\n<website>\n<support>\n(rate)", LastScreen("about"));
         }
+
+        [Theory]
+        [InlineData("more apps", "Marketplace search: Sample Developer")]
+        [InlineData("website", "Web browser: http://developer.example/")]
+        [InlineData("support\nok", "[Support] Get support via E-Mail?\nE-mail to support@developer.example: Roman Numerals 1.1, Support\n")]
+        [InlineData("rate", "Marketplace review")]
+        public void AboutPageOpensWhatItsLinkNames(string taps, string opened)
+        {
+            Assert.Contains(opened, Run("about\n" + taps));
+        }
+
+        [Fact]
+        public void SupportCancelledComposesNoEmail()
+        {
+            string printed = Run("about\nsupport\ncancel");
+            Assert.Contains("[Support] Get support via E-Mail?", printed);
+            Assert.DoesNotContain("E-mail to", printed);
+        }
     }
 }
