@@ -28,7 +28,7 @@ namespace Roman_Numerals
                 {
                     if (!string.IsNullOrWhiteSpace(num))
                     {
-                        mess += ToRoman(Int32.Parse(num));
+                        mess += Int32.Parse(num) == 0 ? "N" : ToRoman(Int32.Parse(num));
                         num = "";
                     }
                     mess += c;
@@ -272,6 +272,8 @@ namespace Roman_Numerals
                     {
                         if(AraList[i]==5*currAra ||AraList[i]==10*currAra)
                         {
+                            if(i>1 && AraList[i-2]<10*currAra)
+                                throw new Exception(ToRoman(ara-currAra)+" cannot follow "+ToRoman(AraList[i-2]));
                             res+=ara;
                             res-=2*currAra;
                             currAra=ara-currAra;

@@ -42,6 +42,7 @@ namespace Roman_Numerals.Tests
         [InlineData("txtRoman VX", "VX", "", "X cannot follow V\n")]
         [InlineData("txtRoman IIX", "IIX", "", "X cannot follow iterations of I\n")]
         [InlineData("txtRoman XCX", "XCX", "", "X cannot follow XC\n")]
+        [InlineData("txtRoman VIV", "VIV", "", "IV cannot follow V\n")]
         [InlineData("txtRoman XA", "XA", "", "Inavlid Character A\n")]
         [InlineData("txtArabic 4000", "", "4000", "Enter a value less than 4000\n")]
         [InlineData("txtArabic 0", "", "0", "Enter a valid value in range 1-3999\n")]
