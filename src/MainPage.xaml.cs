@@ -19,8 +19,8 @@ namespace Roman_Numerals
 
         void tt_Click(object sender, EventArgs e)
         {
-            string middle = DateTime.Now.ToShortTimeString() + " ", last = DateTime.Today.ToShortDateString() + " ", mess = "Time: ", num = "";
-            foreach (char c in middle.ToCharArray())
+            string time = DateTime.Now.ToShortTimeString() + " ", date = DateTime.Today.ToShortDateString() + " ", mess = "Time: ", num = "";
+            foreach (char c in time.ToCharArray())
             {
                 if (Char.IsNumber(c))
                     num += c;
@@ -35,7 +35,7 @@ namespace Roman_Numerals
                 }
             }
             mess += "\nDate: ";
-            foreach (char c in last.ToCharArray())
+            foreach (char c in date.ToCharArray())
             {
                 if (Char.IsNumber(c))
                     num += c;
