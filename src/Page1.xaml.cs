@@ -26,7 +26,7 @@ namespace Roman_Numerals
         private void HyperlinkButton_Click_1(object sender, RoutedEventArgs e)
         {
             WebBrowserTask wbt = new WebBrowserTask();
-            wbt.Uri = new Uri((sender as HyperlinkButton).Tag.ToString(), UriKind.Absolute); ;
+            wbt.Uri = new Uri((sender as HyperlinkButton).Tag.ToString(), UriKind.Absolute);
             wbt.Show();
         }
 
